@@ -1,12 +1,64 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace LineArcCombo
 {
     public partial class Form1 : Form
     {
+        private System.ComponentModel.Container components = null;
+        private int option = 0;
+        private float fx, fy;
+
+        public Form1()
+        {
+            InitializeComponent();
+            this.Menu = new MainMenu();
+            AddMenu("&Lines", new EventHandler(MenuLineArcCombo), new EventHandler(MenuLineArcCombo2),
+                new EventHandler(MenuWidePolyline), new EventHandler(MenuLineArcPath));
+            AddMenu("&Paths", new EventHandler(MenuFlower), new EventHandler(MenuWiden),
+                new EventHandler(MenuClover), new EventHandler(MenuFlatten));
+            AddMenu("&Clipping", new EventHandler(MenuKeyholeBMP), new EventHandler(MenuKeyholeJPG));
+            AddMenu("&Figures", new EventHandler(MenuCloseFigureBefore), new EventHandler(MenuCloseFigureAfter),
+                new EventHandler(MenuStartFigureBefore), new EventHandler(MenuStartFigureAfter));
+            AddMenu("&Add", new EventHandler(MenuAddLine), new EventHandler(MenuAddBezier),
+                new EventHandler(MenuAddCurve), new EventHandler(MenuAddRectangle), new EventHandler(MenuAddPolygon),
+                new EventHandler(MenuAddEllipse), new EventHandler(MenuAddPie),
+                new EventHandler(MenuAddClosedCurve), new EventHandler(MenuAddString));
+            AddMenu("&Transform", new EventHandler(MenuTranslate), new EventHandler(MenuScale),
+                new EventHandler(MenuRotate), new EventHandler(MenuRotateAt), new EventHandler(MenuShear));
+        }
+
+        /// <summary>
+        /// Adds a top-level menu with one item per handler, its text the handler's name without
+        /// "Menu", split into words.
+        /// </summary>
+        private void AddMenu(string text, params EventHandler[] handlers)
+        {
+            MenuItem menu = this.Menu.MenuItems.Add(text);
+            foreach (EventHandler handler in handlers)
+                menu.MenuItems.Add(Regex.Replace(handler.Method.Name.Substring(4), "([a-z])([A-Z0-9])", "$1 $2"),
+                    handler);
+        }
+
+        protected override void OnPaint(PaintEventArgs pea)
+        {
+            Graphics g = pea.Graphics;
+            Pen thin = new Pen(Color.Black);
+
+            switch (option)
+            {
+                case 0:
+                    g.DrawLine(thin, 25, 150, 125, 150);
+                    g.DrawArc(thin, 125, 100, 100, 100, 180, 180);
+                    g.DrawLine(thin, 225, 150, 325, 150);
+                    break;
+            }
+            thin.Dispose();
+        }
+
         /// <summary>
         /// Releases the designer components container only on an explicit dispose, not from a
         /// finalizer, and only when one was created; the base class then releases the window
