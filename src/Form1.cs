@@ -16,25 +16,17 @@ namespace LineArcCombo
         {
             InitializeComponent();
             this.Menu = new MainMenu();
-            AddMenu("&Lines", new EventHandler(MenuLineArcCombo), new EventHandler(MenuLineArcCombo2),
-                new EventHandler(MenuWidePolyline), new EventHandler(MenuLineArcPath));
-            AddMenu("&Paths", new EventHandler(MenuFlower), new EventHandler(MenuWiden),
-                new EventHandler(MenuClover), new EventHandler(MenuFlatten));
-            AddMenu("&Clipping", new EventHandler(MenuKeyholeBMP), new EventHandler(MenuKeyholeJPG));
-            AddMenu("&Figures", new EventHandler(MenuCloseFigureBefore), new EventHandler(MenuCloseFigureAfter),
-                new EventHandler(MenuStartFigureBefore), new EventHandler(MenuStartFigureAfter));
-            AddMenu("&Add", new EventHandler(MenuAddLine), new EventHandler(MenuAddBezier),
-                new EventHandler(MenuAddCurve), new EventHandler(MenuAddRectangle), new EventHandler(MenuAddPolygon),
-                new EventHandler(MenuAddEllipse), new EventHandler(MenuAddPie),
-                new EventHandler(MenuAddClosedCurve), new EventHandler(MenuAddString));
-            AddMenu("&Transform", new EventHandler(MenuTranslate), new EventHandler(MenuScale),
-                new EventHandler(MenuRotate), new EventHandler(MenuRotateAt), new EventHandler(MenuShear));
+            AddMenu("&Lines", MenuLineArcCombo, MenuLineArcCombo2, MenuWidePolyline, MenuLineArcPath);
+            AddMenu("&Paths", MenuFlower, MenuWiden, MenuClover, MenuFlatten);
+            AddMenu("&Clipping", MenuKeyholeBMP, MenuKeyholeJPG);
+            AddMenu("&Figures", MenuCloseFigureBefore, MenuCloseFigureAfter, MenuStartFigureBefore,
+                MenuStartFigureAfter);
+            AddMenu("&Add", MenuAddLine, MenuAddBezier, MenuAddCurve, MenuAddRectangle, MenuAddPolygon,
+                MenuAddEllipse, MenuAddPie, MenuAddClosedCurve, MenuAddString);
+            AddMenu("&Transform", MenuTranslate, MenuScale, MenuRotate, MenuRotateAt, MenuShear);
         }
 
-        /// <summary>
-        /// Adds a top-level menu with one item per handler, its text the handler's name without
-        /// "Menu", split into words.
-        /// </summary>
+        // Each item's text is its handler's name without "Menu", split into words.
         private void AddMenu(string text, params EventHandler[] handlers)
         {
             MenuItem menu = this.Menu.MenuItems.Add(text);
@@ -46,17 +38,118 @@ namespace LineArcCombo
         protected override void OnPaint(PaintEventArgs pea)
         {
             Graphics g = pea.Graphics;
-            Pen thin = new Pen(Color.Black);
+            Pen thin = new Pen(Color.Black), wide = new Pen(Color.Black, 25), pen = thin;
+            GraphicsPath path = new GraphicsPath();
+            Matrix matrix = new Matrix();
+            Rectangle rect = new Rectangle(40, 40, 300, 200), small = new Rectangle(40, 40, 100, 60);
+            Point[] points = { new Point(40, 220), new Point(120, 40), new Point(260, 240), new Point(340, 60) };
 
             switch (option)
             {
                 case 0:
-                    g.DrawLine(thin, 25, 150, 125, 150);
-                    g.DrawArc(thin, 125, 100, 100, 100, 180, 180);
-                    g.DrawLine(thin, 225, 150, 325, 150);
+                case 1:
+                    pen = option == 0 ? thin : wide;
+                    g.DrawLine(pen, 25, 150, 125, 150);
+                    g.DrawArc(pen, 125, 100, 100, 100, 180, 180);
+                    g.DrawLine(pen, 225, 150, 325, 150);
+                    break;
+                case 2: g.DrawLines(wide, points); break;
+                case 3:
+                case 5:
+                    path.AddLine(25, 150, 125, 150);
+                    path.AddArc(125, 100, 100, 100, 180, 180);
+                    path.AddLine(225, 150, 325, 150);
+                    if (option == 3)
+                        pen = wide;
+                    else
+                        path.Widen(wide);
+                    break;
+                case 4:
+                case 6:
+                    // Each petal or leaf is added, then the path turns, so they stand around the centre.
+                    int turn = option == 4 ? 45 : 90;
+                    matrix.Rotate(turn);
+                    for (int angle = 0; angle < 360; angle += turn)
+                    {
+                        path.AddEllipse(option == 4 ? new Rectangle(0, -15, 110, 30) : new Rectangle(0, -50, 100, 100));
+                        path.Transform(matrix);
+                    }
+                    g.TranslateTransform(192, 139);
+                    g.FillPath(option == 4 ? Brushes.Red : Brushes.Green, path);
+                    break;
+                case 7:
+                case 8:
+                    path.AddEllipse(142, 20, 100, 100);
+                    path.AddPolygon(new Point[] { new Point(142, 260), new Point(242, 260), new Point(212, 100),
+                        new Point(172, 100) });
+                    path.FillMode = FillMode.Winding;
+                    g.SetClip(path);
+                    using (Image image = new Bitmap(typeof(Form1), option == 7 ? "Keyhole.bmp" : "Keyhole.jpg"))
+                        g.DrawImage(image, this.ClientRectangle);
+                    break;
+                case 9:
+                case 10:
+                    path.AddLine(100, 220, 192, 40);
+                    path.AddLine(192, 40, 284, 220);
+                    if (option == 10)
+                        path.CloseFigure();
+                    pen = wide;
+                    break;
+                case 11:
+                case 12:
+                    path.AddLine(40, 60, 160, 220);
+                    if (option == 12)
+                        path.StartFigure();
+                    path.AddLine(220, 60, 340, 220);
+                    pen = wide;
+                    break;
+                case 13: path.AddLine(40, 40, 340, 240); break;
+                case 14: path.AddBezier(points[0], points[1], points[2], points[3]); break;
+                case 15: path.AddCurve(points); break;
+                case 16: path.AddRectangle(rect); break;
+                case 17: path.AddPolygon(points); break;
+                case 18: path.AddEllipse(rect); break;
+                case 19: path.AddPie(rect, 30, 270); break;
+                case 20: path.AddClosedCurve(points); break;
+                case 21:
+                    path.AddString("Paths", FontFamily.GenericSerif, 0, 100, new Point(20, 60),
+                        StringFormat.GenericDefault);
+                    break;
+                case 22:
+                case 23:
+                case 24:
+                case 25:
+                    path.AddRectangle(small);
+                    g.DrawPath(thin, path);
+                    if (option == 22)
+                        matrix.Translate(150, 100);
+                    else if (option == 23)
+                        matrix.Scale(2, 1.5f);
+                    else if (option == 24)
+                        matrix.Rotate(30);
+                    else
+                        matrix.RotateAt(30, new PointF(140, 100));
+                    path.Transform(matrix);
+                    break;
+                case 26:
+                    // Three copies, each sheared further; fx and fy keep their values to the next paint.
+                    path.AddRectangle(small);
+                    for (int i = 0; i < 3; i++, fx += 0.3f, fy += 0.2f)
+                    {
+                        matrix.Reset();
+                        matrix.Shear(fx, fy);
+                        g.Transform = matrix;
+                        g.DrawPath(thin, path);
+                    }
+                    break;
+                case 27:
+                    path.AddEllipse(rect);
+                    path.Flatten(matrix, 10);
+                    foreach (PointF point in path.PathPoints)
+                        g.FillRectangle(Brushes.Red, point.X - 3, point.Y - 3, 6, 6);
                     break;
             }
-            thin.Dispose();
+            g.DrawPath(pen, path);
         }
 
         /// <summary>
