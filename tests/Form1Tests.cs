@@ -78,7 +78,7 @@ namespace LineArcCombo
                 Bitmap bitmap = Draw(form);
                 int placeholder = Color.FromArgb(0, 128, 255).ToArgb();
                 Assert.Equal(placeholder, bitmap.GetPixel(192, 70).ToArgb());
-                Assert.NotEqual(placeholder, bitmap.GetPixel(0, 0).ToArgb());
+                Assert.NotEqual(placeholder, bitmap.GetPixel(10, 10).ToArgb());
             }
         }
     }
