@@ -71,7 +71,8 @@ namespace LineArcCombo
                     matrix.Rotate(turn);
                     for (int angle = 0; angle < 360; angle += turn)
                     {
-                        path.AddEllipse(option == 4 ? new Rectangle(0, -15, 110, 30) : new Rectangle(0, -50, 100, 100));
+                        path.AddEllipse(option == 4 ? new Rectangle(0, -15, 110, 30)
+                            : new Rectangle(0, -50, 100, 100));
                         path.Transform(matrix);
                     }
                     g.TranslateTransform(192, 139);
